@@ -1,0 +1,25 @@
+using UnityEngine;
+using GoogleMobileAds.Api;
+
+public class AdController
+{
+    private InterstitialAd AdmobIntertisial;
+    private int rand;
+
+    public AdController()
+    {
+        // Loading begins on construction, so showAds only works later.
+        AdmobIntertisial = new InterstitialAd("ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX");
+        var request = new AdRequest.Builder().Build();
+        AdmobIntertisial.LoadAd(request);
+    }
+
+    public void showAds()
+    {
+        // If no ad has loaded yet, nothing is shown.
+        if (AdmobIntertisial.IsLoaded())
+            AdmobIntertisial.Show();
+    }
+
+
+}
