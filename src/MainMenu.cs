@@ -2,10 +2,6 @@ using UnityEngine;
 using System;
 using GoogleMobileAds.Api;
 using Car3DParking.GameLogic;
-using Car3DParking.Data;
-using Car3DParking.Data.Entity;
-using Car3DParking.GoogleMobileAds;
-using Car3DParking.GoogleGames;
 
 /// <summary>
 /// Main menu drawn with IMGUI: play, interstitial ad, exit, Play Games screens and a sound toggle.

@@ -91,11 +91,15 @@ public class ParkingModes : MonoBehaviour {
         PlayStyle.normal.background = (Texture2D)Resources.Load("play-off-b");
         PlayStyle.hover.background = (Texture2D)Resources.Load("play-on-b");
 
+        showGoogleBanner();
     }
 
 
     public void showGoogleBanner() {
         string ADMOB_ANDROID_BANNER_ID = "ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX";
+        BannerView bannerView = new BannerView(ADMOB_ANDROID_BANNER_ID, AdSize.Banner, AdPosition.Top);
+        request = new AdRequest.Builder().Build();
+        bannerView.LoadAd(request);
 
     }
 	

@@ -217,6 +217,7 @@ public class PlayerCar_Script : MonoBehaviour
         levelCompleted = false;
         timeOver = false;
         IsBrakePressed = true;
+        AppManager.GState = AppManager.GameState.Play;
         
         showSlider = false;
         cSliderValue = 27;
@@ -832,6 +833,61 @@ public class PlayerCar_Script : MonoBehaviour
             GetComponent<AudioSource>().mute = false; //enable sound while playing.
 
         }
+
+        if (AppManager.GState == AppManager.GameState.Completed)
+        {
+            showDialog(eDialogs.Success);
+        }
+        else if (AppManager.GState == AppManager.GameState.Crashed)
+        {
+            showDialog(eDialogs.Crashed);
+        }
+        else if (AppManager.GState == AppManager.GameState.TimeOver)
+        {
+            showDialog(eDialogs.TimeOver);
+        }
+        else if (AppManager.GState == AppManager.GameState.Pause)
+        {
+            showDialog(eDialogs.Paused);
+        }
+    }
+
+    /// <summary>
+    /// The pause and end-of-level dialog inside GroupRect: Resume (Paused only) goes on with the
+    /// countdown from where it stopped, Next (Success only, while a next level exists), Restart and
+    /// Levels.
+    /// </summary>
+    public void showDialog(eDialogs dialog)
+    {
+        GUI.BeginGroup(GroupRect);
+        GUI.DrawTexture(new Rect(0, 0, GroupRect.width, GroupRect.height), LevelDialogTexture);
+        GUI.Label(new Rect(0, 30, GroupRect.width, 60), dialog.ToString(), LabelStyle);
+
+        if (dialog == eDialogs.Paused && GUI.Button(new Rect(25, 200, 90, 90), string.Empty, ResumeButtonStyle))
+        {
+            UpdateTimer();
+            AppManager.GState = AppManager.GameState.Play;
+            GetComponent<TouchSteering>().enabled = true;
+        }
+
+        if (dialog == eDialogs.Success && AppManager.getCurrentLevel() < AppManager.Total_Games_Levels &&
+            GUI.Button(new Rect(25, 200, 90, 90), string.Empty, NextButtonStyle))
+        {
+            AppManager.setCurrentLevel(AppManager.getCurrentLevel() + 1);
+            Application.LoadLevel(Application.loadedLevelName);
+        }
+
+        if (GUI.Button(new Rect(130, 200, 90, 90), string.Empty, RestartButtonStyle))
+        {
+            Application.LoadLevel(Application.loadedLevelName);
+        }
+
+        if (GUI.Button(new Rect(235, 200, 90, 90), string.Empty, LevelsButtonStyle))
+        {
+            Application.LoadLevel("Levels");
+        }
+
+        GUI.EndGroup();
     }
 
     void steringHandler()

@@ -858,7 +858,7 @@ public class SmoothFollow : MonoBehaviour {
             }
             else
             {
-                if (AppManager.GState == AppManager.GameState.Playing)
+                if (AppManager.GState == AppManager.GameState.Play)
                 {
                     if (GUI.Button(CameraRect, CameraButtonTexture))
                     {
