@@ -7,7 +7,6 @@ public class LevelSceneTests : PlayerTest
     [Fact]
     public void ThePreviewShowsTheLevelItsCarAtTheStartAndPlayOnlyWhenUnlocked()
     {
-        AppManager.CarColor = Color.red;
         OpenLevel(2);
         Assert.Contains("label Level\\n1", Gui);
         Assert.Contains("button play-off-b at 0.85,0.8", Gui);
@@ -16,7 +15,6 @@ public class LevelSceneTests : PlayerTest
         GameObject car = GameObject.Find("Aventador(Clone)");
         Assert.Equal(new Vector3(0, 0, -20), car.transform.position);
         Assert.Equal(90, car.transform.eulerAngles.y, 2);
-        Assert.Equal(Color.red, car.transform.FindChild("polySurface4").GetComponent<Renderer>().sharedMaterial.color);
         Assert.False(car.GetComponent<PlayerCar_Script>().enabled);
 
         host.Tap(0.56f, 0.87f);
@@ -33,6 +31,22 @@ public class LevelSceneTests : PlayerTest
         Assert.Equal(1, AppManager.getCurrentLevel());
         for (int i = 0; i < 30; i++) host.Tap(0.56f, 0.87f);
         Assert.Equal(AppManager.Total_Games_Levels, AppManager.getCurrentLevel());
+    }
+
+    [Theory]
+    [InlineData(0, "polySurface4", 0)]
+    [InlineData(1, "Car_Body_LOD0", 1)]
+    [InlineData(2, "Car_Body_LOD0", 2)]
+    [InlineData(3, "car_body", 0)]
+    [InlineData(4, null, 0)]
+    [InlineData(5, "car_body", 0)]
+    public void EachCarTakesThePaintOnItsOwnPartAndSlot(int carCell, string part, int slot)
+    {
+        AppManager.CarColor = Color.red;
+        OpenLevel(1, carCell);
+        Transform car = host.Car().transform;
+        Renderer paint = (part == null ? car : car.FindChild(part)).GetComponent<Renderer>();
+        Assert.Equal(Color.red, paint.materials[slot].color);
     }
 
     [Fact]

@@ -61,7 +61,7 @@ namespace GoogleMobileAds.Api
         public override string ToString() { return mName; }
     }
 
-    public enum AdPosition { Top, Bottom }
+    public enum AdPosition { Top }
 
     public class BannerView
     {

@@ -77,9 +77,9 @@ namespace UnityEngine
         public float pitch = 1;
         public bool loop;
         public bool mute;
-        public bool isPlaying { get; private set; }
 
-        public void Play() { isPlaying = clip != null; }
+        /// There is no sound device here.
+        public void Play() { }
     }
 
     public class Light : Behaviour
@@ -108,7 +108,7 @@ namespace UnityEngine
         public static Color ambientLight = Color.gray;
     }
 
-    public enum ScreenOrientation { Portrait, Landscape }
+    public enum ScreenOrientation { Landscape }
 
     public static class Screen
     {
