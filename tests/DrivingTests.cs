@@ -43,8 +43,9 @@ public class DrivingTests : PlayerTest
         for (int i = 0; i < 90; i++)
         {
             host.Wait(1 / 60f);
-            leftLit |= host.Show().Contains("lights left on");
-            rightLit |= host.Show().Contains("right on");
+            string shown = host.Show();
+            leftLit |= shown.Contains("lights left on");
+            rightLit |= shown.Contains("right on");
         }
         Assert.True(leftLit);
         Assert.False(rightLit);

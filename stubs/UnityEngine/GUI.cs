@@ -98,12 +98,13 @@ namespace UnityEngine
 
         public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue, GUIStyle slider, GUIStyle thumb)
         {
+            Rect placed = Placed(position);
             foreach (Touch touch in UnityPlayer.touches)
             {
                 Vector2 point = ToGui(touch);
-                if (touch.phase != TouchPhase.Ended && Placed(position).Contains(point))
+                if (touch.phase != TouchPhase.Ended && placed.Contains(point))
                 {
-                    float fraction = (point.x - Placed(position).x) / position.width;
+                    float fraction = (point.x - placed.x) / position.width;
                     value = leftValue + fraction * (rightValue - leftValue);
                 }
             }
