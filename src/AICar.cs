@@ -24,14 +24,17 @@ public class AICar : MonoBehaviour {
             resetTarget();
 
         }
-        // The flag is static, so the first car to read it clears it and other cars skip this
-        // reset.
+        // The flag is static, so every car reads it here and LateUpdate clears it once all
+        // cars have updated.
         if (Is_Reset_ParkMode) {
             transform.position = start_point;
             print("test");
-            Is_Reset_ParkMode = false;
         }
 
+    }
+
+    void LateUpdate () {
+        Is_Reset_ParkMode = false;
     }
 
     private void resetTarget() {

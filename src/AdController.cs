@@ -16,9 +16,12 @@ public class AdController
 
     public void showAds()
     {
-        // If no ad has loaded yet, nothing is shown.
+        // If no ad has loaded yet, nothing is shown. A shown ad is spent, so the next is requested.
         if (AdmobIntertisial.IsLoaded())
+        {
             AdmobIntertisial.Show();
+            AdmobIntertisial.LoadAd(new AdRequest.Builder().Build());
+        }
     }
 
 

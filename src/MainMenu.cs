@@ -199,6 +199,7 @@ public class MainMenu : MonoBehaviour
 			// Set right before each Show so a purchase offer inside the ad is handled.
 			interstitial.SetInAppPurchaseProcessor(new DefaultGoogleMobileAdsDemoHandler());
 			interstitial.Show();
+			interstitial.LoadAd(new AdRequest.Builder().Build());
 		}
 		
 		if (GUI.Button(ExitRect, string.Empty, exitStyle))
@@ -206,18 +207,16 @@ public class MainMenu : MonoBehaviour
 			Application.Quit();
 		}
 		
-		// This button opens the leaderboard and the next one opens achievements, the reverse of
-		// their field names.
 		if (GUI.Button(AchievmentRect, string.Empty, AchievmentTexture))
 		{
 		  	mAudioSource.Play();
-			GameManager.Instance.ShowLeaderboardUI();
+			GameManager.Instance.ShowAchievementsUI();
 		}
 		
 		if (GUI.Button(LeaderBoardRect, string.Empty, LeaderBoardTexture))
 		{
 		  	mAudioSource.Play();
-			GameManager.Instance.ShowAchievementsUI();
+			GameManager.Instance.ShowLeaderboardUI();
 		}
 		
 		if (isLoadingLevel)

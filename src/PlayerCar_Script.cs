@@ -514,7 +514,7 @@ public class PlayerCar_Script : MonoBehaviour
                 {
                     // Torque is EngineTorque times the gear ratio times the negated throttle
                     // value, so the sign of simplevaue sets the direction. Wheels outside the
-                    // chosen set keep whatever motor torque they were last given.
+                    // chosen set get no motor torque.
                     CarWheelColliders[0].motorTorque = EngineTorque*GearRatio[CurrentGear]*-simplevaue;
                     CarWheelColliders[1].motorTorque = EngineTorque*GearRatio[CurrentGear]*-simplevaue;
                     CarWheelColliders[2].motorTorque = EngineTorque*GearRatio[CurrentGear]*-simplevaue;
@@ -523,6 +523,8 @@ public class PlayerCar_Script : MonoBehaviour
                 }
                 else if (sSliderValue > 0.7)
                 {
+                    CarWheelColliders[0].motorTorque = 0;
+                    CarWheelColliders[1].motorTorque = 0;
                     CarWheelColliders[2].motorTorque = EngineTorque*GearRatio[CurrentGear]*-simplevaue;
                     CarWheelColliders[3].motorTorque = EngineTorque*GearRatio[CurrentGear]*-simplevaue;
                 }
@@ -530,6 +532,8 @@ public class PlayerCar_Script : MonoBehaviour
                 {
                     CarWheelColliders[0].motorTorque = EngineTorque*GearRatio[CurrentGear]*-simplevaue;
                     CarWheelColliders[1].motorTorque = EngineTorque*GearRatio[CurrentGear]*-simplevaue;
+                    CarWheelColliders[2].motorTorque = 0;
+                    CarWheelColliders[3].motorTorque = 0;
                 }
 
               
@@ -828,9 +832,9 @@ public class PlayerCar_Script : MonoBehaviour
         else
         {
             // Outside Pause, startTime is pushed to just past the current level time on every GUI
-            // call.
+            // call. Sound is on only while playing, so a crash, time-out or completion stays muted.
             startTime = Time.timeSinceLevelLoad + 1;
-            GetComponent<AudioSource>().mute = false; //enable sound while playing.
+            GetComponent<AudioSource>().mute = AppManager.GState != AppManager.GameState.Play; //enable sound while playing.
 
         }
 

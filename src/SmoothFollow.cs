@@ -752,11 +752,9 @@ public class SmoothFollow : MonoBehaviour {
 				if(car.gameObject.tag.Equals("Aventador"))
 				{
 					// Each model keeps its paint on a different child and material slot, so the
-					// colour is applied per tag. sharedMaterial changes the material asset used by
-					// every renderer that shares it, while material and materials give this
-					// renderer its own copies.
+					// colour is applied per tag, on this renderer's own copies.
 					rend = target.transform.FindChild("polySurface4").GetComponent<Renderer>();
-					rend.sharedMaterial.color = AppManager.CarColor;
+					rend.material.color = AppManager.CarColor;
 				}else if(car.gameObject.tag.Equals("Lingo"))
 				{
 					rend = target.transform.FindChild("Car_Body_LOD0").GetComponent<Renderer>();
@@ -941,9 +939,7 @@ public class SmoothFollow : MonoBehaviour {
 				distance=33;
 				wantedRotationAngle_x =115;
 				cameraCurrentView=eCameraAngles.FrontView;
-				Slider_Max_Value = 10F;
-				// Only the second assignment lasts, so the max is 40. The min stays at whatever an
-				// earlier step left, which is 10 after TopView.
+				Slider_Min_Value = 10F;
 				Slider_Max_Value = 40F;
 				
 			}else if(cameraCurrentView==eCameraAngles.FrontView)
@@ -952,8 +948,7 @@ public class SmoothFollow : MonoBehaviour {
 				height = 5.5f;
 				
 				cameraCurrentView=eCameraAngles.Normal;
-				Slider_Max_Value = 6F;
-				// Only 12 lasts as the max. The min is not reset here.
+				Slider_Min_Value = 6F;
 				Slider_Max_Value = 12F;
 			}
 		}

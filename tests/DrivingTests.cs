@@ -83,16 +83,22 @@ public class DrivingTests : PlayerTest
     }
 
     [Fact]
-    public void AFrontDriveCarOnATiltDrivesTheRearWheels()
+    public void AFrontDriveCarOnATiltDrivesOnlyTheRearWheels()
     {
         OpenLevel(2);
         Play();
-        host.Car().transform.eulerAngles = new Vector3(10, 90, 0);
         host.Hold(0.9f, 0.8f);
+        host.Wait(0.1f);
+        host.Car().transform.eulerAngles = new Vector3(10, 90, 0);
         host.Wait(0.1f);
         Assert.Equal(215.5f, Wheel(2).motorTorque, 2);
         Assert.Equal(0, Wheel(0).motorTorque);
         Assert.Equal(1, Wheel(0).forwardFriction.extremumSlip);
+
+        host.Car().transform.eulerAngles = new Vector3(0, 90, 0);
+        host.Wait(0.1f);
+        Assert.Equal(215.5f, Wheel(0).motorTorque, 2);
+        Assert.Equal(0, Wheel(2).motorTorque);
     }
 
     [Fact]

@@ -136,10 +136,14 @@ public class LevelSceneTests : PlayerTest
         host.Move("AICar", 30, 3);
         Assert.Equal(new Vector3(30, 0, 60), target.position);
 
+        GameObject second = (GameObject)Object.Instantiate(GameObject.Find("AICar"), new Vector3(50, 0, 0), Quaternion.identity);
+        host.Wait(0.1f);
         host.Move("AICar", 30, 30);
+        second.transform.position = new Vector3(50, 0, 30);
         AICar.Is_Reset_ParkMode = true;
         host.Wait(0.1f);
         Assert.Equal(new Vector3(30, 0, 0), GameObject.Find("AICar").transform.position);
+        Assert.Equal(new Vector3(50, 0, 0), second.transform.position);
         Assert.False(AICar.Is_Reset_ParkMode);
     }
 }

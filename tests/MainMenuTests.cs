@@ -43,12 +43,13 @@ public class MainMenuTests : PlayerTest
     }
 
     [Fact]
-    public void TheTwoPlayGamesButtonsOpenTheScreensTheOtherWayRound()
+    public void TheTwoPlayGamesButtonsOpenTheScreensTheirIconsShow()
     {
         host.Tap(0.9f, 0.1f);
-        Assert.Contains("play games: leaderboards: none", Printed);
-        host.Tap(0.75f, 0.1f);
         Assert.Contains("play games: achievements: none", Printed);
+        Assert.DoesNotContain("leaderboards", Printed);
+        host.Tap(0.75f, 0.1f);
+        Assert.Contains("play games: leaderboards: none", Printed);
     }
 
     [Fact]

@@ -38,9 +38,9 @@ public class ServicesTests : PlayerTest
         TapLevels();
         host.Tap(0.15f, 0.95f);
         host.Wait(0.1f);
-        host.Tap(0.75f, 0.1f);
-        Assert.Contains("play games: achievements: ACHIEVEMENT_LEVEL3_ID 100%", Printed);
         host.Tap(0.9f, 0.1f);
+        Assert.Contains("play games: achievements: ACHIEVEMENT_LEVEL3_ID 100%", Printed);
+        host.Tap(0.75f, 0.1f);
         Assert.Contains("play games: leaderboards: LEADERBOARD_CONES_LEVEL1_ID 99, LEADERBOARD_CONES_LEVEL2_ID 99, LEADERBOARD_CONES_LEVEL3_ID 99", Printed);
 
         OpenLevel(0);
