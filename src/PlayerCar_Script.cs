@@ -116,8 +116,8 @@ public class PlayerCar_Script : MonoBehaviour
     private static bool isSteering;
 
     private Rect LevelNumberRect;
-    public static float simplevaue = 0.0f;
-    public static float brakevaue = 0.0f;
+    public static float throttleValue = 0.0f;
+    public static float brakeValue = 0.0f;
     private float EngineRPM = 0.0f;
     private double timeDuration = 160d;
 
@@ -209,8 +209,8 @@ public class PlayerCar_Script : MonoBehaviour
         ForwardButtonPressed = false;
         BrakeButtonPressed = false;
         
-        simplevaue = 0.0f;
-        brakevaue = 0.0f;
+        throttleValue = 0.0f;
+        brakeValue = 0.0f;
         level_completed_add_shown = false;
         is_death_add_shown = false;
         is_pause_add_shown = false;
@@ -480,12 +480,12 @@ public class PlayerCar_Script : MonoBehaviour
                 GetComponent<AudioSource>().pitch = 2.0f;
             }
 
-            // With no brake input, drag scales with speed. Coasting (simplevaue 0) uses speed /
+            // With no brake input, drag scales with speed. Coasting (throttleValue 0) uses speed /
             // 30, so 15 m/s gives drag 0.5. Under throttle it uses speed / 220, so the same speed
             // gives about 0.07 and the car slows far less.
-            if (brakevaue == 0)
+            if (brakeValue == 0)
             {
-                if (simplevaue == 0)
+                if (throttleValue == 0)
                 {
                     GetComponent<Rigidbody>().drag = GetComponent<Rigidbody>().velocity.magnitude/30;
 
@@ -513,25 +513,25 @@ public class PlayerCar_Script : MonoBehaviour
                 if (sSliderValue > 1)
                 {
                     // Torque is EngineTorque times the gear ratio times the negated throttle
-                    // value, so the sign of simplevaue sets the direction. Wheels outside the
+                    // value, so the sign of throttleValue sets the direction. Wheels outside the
                     // chosen set get no motor torque.
-                    CarWheelColliders[0].motorTorque = EngineTorque*GearRatio[CurrentGear]*-simplevaue;
-                    CarWheelColliders[1].motorTorque = EngineTorque*GearRatio[CurrentGear]*-simplevaue;
-                    CarWheelColliders[2].motorTorque = EngineTorque*GearRatio[CurrentGear]*-simplevaue;
-                    CarWheelColliders[3].motorTorque = EngineTorque*GearRatio[CurrentGear]*-simplevaue;
+                    CarWheelColliders[0].motorTorque = EngineTorque*GearRatio[CurrentGear]*-throttleValue;
+                    CarWheelColliders[1].motorTorque = EngineTorque*GearRatio[CurrentGear]*-throttleValue;
+                    CarWheelColliders[2].motorTorque = EngineTorque*GearRatio[CurrentGear]*-throttleValue;
+                    CarWheelColliders[3].motorTorque = EngineTorque*GearRatio[CurrentGear]*-throttleValue;
 
                 }
                 else if (sSliderValue > 0.7)
                 {
                     CarWheelColliders[0].motorTorque = 0;
                     CarWheelColliders[1].motorTorque = 0;
-                    CarWheelColliders[2].motorTorque = EngineTorque*GearRatio[CurrentGear]*-simplevaue;
-                    CarWheelColliders[3].motorTorque = EngineTorque*GearRatio[CurrentGear]*-simplevaue;
+                    CarWheelColliders[2].motorTorque = EngineTorque*GearRatio[CurrentGear]*-throttleValue;
+                    CarWheelColliders[3].motorTorque = EngineTorque*GearRatio[CurrentGear]*-throttleValue;
                 }
                 else
                 {
-                    CarWheelColliders[0].motorTorque = EngineTorque*GearRatio[CurrentGear]*-simplevaue;
-                    CarWheelColliders[1].motorTorque = EngineTorque*GearRatio[CurrentGear]*-simplevaue;
+                    CarWheelColliders[0].motorTorque = EngineTorque*GearRatio[CurrentGear]*-throttleValue;
+                    CarWheelColliders[1].motorTorque = EngineTorque*GearRatio[CurrentGear]*-throttleValue;
                     CarWheelColliders[2].motorTorque = 0;
                     CarWheelColliders[3].motorTorque = 0;
                 }
@@ -585,13 +585,13 @@ public class PlayerCar_Script : MonoBehaviour
             else
             {
 
-                // Any nonzero brakevaue is applied as brake torque to all four wheels. Motor
+                // Any nonzero brakeValue is applied as brake torque to all four wheels. Motor
                 // torque is not changed on this path. Both indicators stay lit as brake lights,
                 // cyan for the "Aventador" car tag and red for every other car.
-                CarWheelColliders[0].brakeTorque = brakevaue;
-                CarWheelColliders[1].brakeTorque = brakevaue;
-                CarWheelColliders[2].brakeTorque = brakevaue;
-                CarWheelColliders[3].brakeTorque = brakevaue;
+                CarWheelColliders[0].brakeTorque = brakeValue;
+                CarWheelColliders[1].brakeTorque = brakeValue;
+                CarWheelColliders[2].brakeTorque = brakeValue;
+                CarWheelColliders[3].brakeTorque = brakeValue;
 
                 TmLeftIndicator.GetComponent<Renderer>().enabled = true;
                 TmRightIndicator.GetComponent<Renderer>().enabled = true;

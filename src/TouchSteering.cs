@@ -52,11 +52,11 @@ public class TouchSteering : MonoBehaviour
             }
         }
 
-        // Motor torque is EngineTorque x ratio x -simplevaue, so -1 turns the wheels forward.
+        // Motor torque is EngineTorque x ratio x -throttleValue, so -1 turns the wheels forward.
         PlayerCar_Script.ForwardButtonPressed = forward;
-        PlayerCar_Script.simplevaue = forward ? (PlayerCar_Script.isParkingGear ? -1 : 1) : 0;
+        PlayerCar_Script.throttleValue = forward ? (PlayerCar_Script.isParkingGear ? -1 : 1) : 0;
         PlayerCar_Script.BrakeButtonPressed = brake;
-        PlayerCar_Script.brakevaue = brake ? BrakeTorque : 0;
+        PlayerCar_Script.brakeValue = brake ? BrakeTorque : 0;
         PlayerCar_Script.xAxis = steering;
     }
 }
