@@ -3,24 +3,24 @@ using GoogleMobileAds.Api;
 
 public class AdController
 {
-    private InterstitialAd AdmobIntertisial;
+    private InterstitialAd AdmobInterstitial;
     private int rand;
 
     public AdController()
     {
         // Loading begins on construction, so showAds only works later.
-        AdmobIntertisial = new InterstitialAd("ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX");
+        AdmobInterstitial = new InterstitialAd("ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX");
         var request = new AdRequest.Builder().Build();
-        AdmobIntertisial.LoadAd(request);
+        AdmobInterstitial.LoadAd(request);
     }
 
     public void showAds()
     {
         // If no ad has loaded yet, nothing is shown. A shown ad is spent, so the next is requested.
-        if (AdmobIntertisial.IsLoaded())
+        if (AdmobInterstitial.IsLoaded())
         {
-            AdmobIntertisial.Show();
-            AdmobIntertisial.LoadAd(new AdRequest.Builder().Build());
+            AdmobInterstitial.Show();
+            AdmobInterstitial.LoadAd(new AdRequest.Builder().Build());
         }
     }
 

@@ -48,7 +48,7 @@ public class PlayerCar_Script : MonoBehaviour
 
     private Texture2D ParkingToggleBtn;
     private Texture2D ReverseToggleBtn;
-    private Texture2D CameraButtonStyle;
+    private Texture2D CameraButtonTexture;
     public GUIStyle RestartButtonStyle;
     public GUIStyle LevelsButtonStyle;
     public GUIStyle NextButtonStyle;
@@ -131,7 +131,7 @@ public class PlayerCar_Script : MonoBehaviour
     private egamestate gmstate;
     public static float xAxis;
     private AudioSource aud;
-    private AudioClip enginstartsound, Idlesound;
+    private AudioClip enginestartsound, Idlesound;
     private bool isPaused = false;
     private bool issleepede = false;
     private int w, h;
@@ -142,7 +142,7 @@ public class PlayerCar_Script : MonoBehaviour
     /// </summary>
     private static int LevelTimer;
     private static float timeLeft;
-    private int seconds_left,minuts_left;
+    private int seconds_left,minutes_left;
     private float yAxis;
     private bool showSlider = false;
     private float cSliderValue = 0;
@@ -159,7 +159,7 @@ public class PlayerCar_Script : MonoBehaviour
     private AdController mAdController;
 
     //**************************CAR PHYSICS WHEEL COLLIDERS**************************
-    private PhysicsEngine Car_Phsyics;
+    private PhysicsEngine Car_Physics;
     private GPS_Manager _GpsManager;
     private static int Ad_Counter;
     private int AdRandom;
@@ -222,7 +222,7 @@ public class PlayerCar_Script : MonoBehaviour
         showSlider = false;
         cSliderValue = 27;
 
-        Car_Phsyics = new PhysicsEngine();
+        Car_Physics = new PhysicsEngine();
         _GpsManager = new GPS_Manager();
 
         LabelStyle.normal.textColor = Color.yellow;
@@ -289,9 +289,9 @@ public class PlayerCar_Script : MonoBehaviour
 
         LevelDialogTexture = (Texture2D) Resources.Load("level_dialog");
         buttontexture = (Texture2D) Resources.Load("button");
-        CameraButtonStyle = (Texture2D) Resources.Load("camera");
+        CameraButtonTexture = (Texture2D) Resources.Load("camera");
 
-        enginstartsound = (AudioClip) Resources.Load("startsound");
+        enginestartsound = (AudioClip) Resources.Load("startsound");
         Idlesound = (AudioClip) Resources.Load("EngineIdle");
 
         RestartButtonStyle.normal.background = (Texture2D) Resources.Load("restart-btn-off");
@@ -351,7 +351,7 @@ public class PlayerCar_Script : MonoBehaviour
 
         // Friction setup may change EngineTorque, the RPM limits and sSliderValue by reference, so
         // the torque slider bounds and the last seen values are taken only after it returns.
-        Car_Phsyics.AdjustWCFriction(ref CarWheelColliders, ref EngineTorque, ref MinEngineRPM, ref MaxEngineRPM,
+        Car_Physics.AdjustWCFriction(ref CarWheelColliders, ref EngineTorque, ref MinEngineRPM, ref MaxEngineRPM,
             ref sSliderValue);
         last_friction_value = sSliderValue;
         // The torque slider may move 1000 either side of the starting torque.
@@ -367,7 +367,7 @@ public class PlayerCar_Script : MonoBehaviour
     /// the top view, level 31 of Cars starts in a diagonal chase view, and all others start in
     /// Normal. Note that cameraCurrentView holds the next view that setCameraView will apply.
     /// </summary>
-    public void adJustCameraView()
+    public void adjustCameraView()
     {
         if (AppManager.getParkMode().Equals("Cones"))
         {
@@ -759,7 +759,7 @@ public class PlayerCar_Script : MonoBehaviour
 
                     // The score is the remaining time in whole seconds, taken from the last
                     // ParkTimer call. For example, 2 minutes and 15 seconds left gives 135.
-                    seconds_left = seconds_left + minuts_left*60;
+                    seconds_left = seconds_left + minutes_left*60;
                     AppManager.setLevelScore(seconds_left);
                     _GpsManager.setLevelScoreAndAchievments();
 
@@ -1020,23 +1020,23 @@ public class PlayerCar_Script : MonoBehaviour
            // seconds are rounded, 59.6 s gives 0 minutes and 60 seconds and shows as 0:60.
            timeLeft = LevelTimer - Time.timeSinceLevelLoad;
 
-            minuts_left = (int) Mathf.Floor(timeLeft/60);
+            minutes_left = (int) Mathf.Floor(timeLeft/60);
             seconds_left = Mathf.RoundToInt(timeLeft%60);
 
             if (seconds_left < 10)
             {
                 GUI.Box(TimeRect,
-                    minuts_left + ":0" + Mathf.RoundToInt((float) seconds_left).ToString(),
+                    minutes_left + ":0" + Mathf.RoundToInt((float) seconds_left).ToString(),
                     mParkTimerStyle);
             }
             else
             {
-                GUI.Box(TimeRect, minuts_left + ":" + seconds_left, mParkTimerStyle);
+                GUI.Box(TimeRect, minutes_left + ":" + seconds_left, mParkTimerStyle);
             }
 
             // Time is up once both parts reach zero or below. This runs on every GUI call, so the
             // state is set again each time, but the ad is still shown only once.
-            if (seconds_left <= 0 && minuts_left <= 0)
+            if (seconds_left <= 0 && minutes_left <= 0)
             {
                 if (!is_death_add_shown)
                 {

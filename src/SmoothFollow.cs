@@ -14,7 +14,7 @@ public class SmoothFollow : MonoBehaviour {
 	public static int level = 1;
 	public GameObject target;
 	/// <summary>
-	/// Starts at the first enum member (Normal) until adJustCameraView sets it.
+	/// Starts at the first enum member (Normal) until adjustCameraView sets it.
 	/// </summary>
 	private eCameraAngles cameraCurrentView;
 	public GameObject[] CarsArray;
@@ -185,7 +185,7 @@ public class SmoothFollow : MonoBehaviour {
 				
 		// Needs mAngle and pos from the steps above.
 		selectPlayerCar();
-		adJustCameraView();
+		adjustCameraView();
 		
 	}
 
@@ -194,7 +194,7 @@ public class SmoothFollow : MonoBehaviour {
 	/// called, the chosen view is not kept. It is advanced one step in the cycle, for example Plaza
 	/// goes from Normal to Diagnol with height 9 and distance 10.
 	/// </summary>
-	public void adJustCameraView()
+	public void adjustCameraView()
 	{
 		if( AppManager.getParkMode().Equals("Cones"))
 		{
