@@ -369,7 +369,7 @@ public class PlayerCar_Script : MonoBehaviour
     /// </summary>
     public void adjustCameraView()
     {
-        if (AppManager.getParkMode().Equals("Cones"))
+        if (AppManager.getParkMode().Equals(AppManager.Cones_Value))
         {
             if (AppManager.getCurrentLevel() == 5 ||
                 AppManager.getCurrentLevel() == 6 ||
@@ -394,7 +394,7 @@ public class PlayerCar_Script : MonoBehaviour
                 cameraCurrentView = eCameraAngles.Normal;
             }
         }
-        else if (AppManager.getParkMode().Equals("Blocks"))
+        else if (AppManager.getParkMode().Equals(AppManager.Blocks_Value))
         {
             if (AppManager.getCurrentLevel() == 9 ||
                 AppManager.getCurrentLevel() == 10 ||
@@ -417,7 +417,7 @@ public class PlayerCar_Script : MonoBehaviour
                 cameraCurrentView = eCameraAngles.Normal;
             }
         }
-        else if (AppManager.getParkMode().Equals("Cars"))
+        else if (AppManager.getParkMode().Equals(AppManager.Cars_Value))
         {
             if (AppManager.getCurrentLevel() == 31)
             {

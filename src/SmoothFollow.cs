@@ -196,7 +196,7 @@ public class SmoothFollow : MonoBehaviour {
 	/// </summary>
 	public void adjustCameraView()
 	{
-		if( AppManager.getParkMode().Equals("Cones"))
+		if( AppManager.getParkMode().Equals(AppManager.Cones_Value))
 		{
 			if(AppManager.getCurrentLevel()==5 || AppManager.getCurrentLevel()==6 || AppManager.getCurrentLevel()==7 || AppManager.getCurrentLevel()==13 || AppManager.getCurrentLevel()==15 || AppManager.getCurrentLevel()==16 ||  AppManager.getCurrentLevel()==17 || AppManager.getCurrentLevel()==19 || AppManager.getCurrentLevel()==20 || AppManager.getCurrentLevel()==22 || AppManager.getCurrentLevel()==24 || AppManager.getCurrentLevel()==25)
 			{
@@ -208,7 +208,7 @@ public class SmoothFollow : MonoBehaviour {
 				cameraCurrentView=eCameraAngles.Normal;
 			}
 			
-		}else if(AppManager.getParkMode().Equals("Blocks"))
+		}else if(AppManager.getParkMode().Equals(AppManager.Blocks_Value))
 		{
 			if(AppManager.getCurrentLevel()==9 || AppManager.getCurrentLevel()==10 || AppManager.getCurrentLevel()==14 || AppManager.getCurrentLevel()==17 || AppManager.getCurrentLevel()==18 || AppManager.getCurrentLevel()==19 || AppManager.getCurrentLevel()==21 || AppManager.getCurrentLevel()==22  || AppManager.getCurrentLevel()==23  || AppManager.getCurrentLevel()==27 )
 			{
@@ -220,7 +220,7 @@ public class SmoothFollow : MonoBehaviour {
 				cameraCurrentView=eCameraAngles.Normal;
 			}
 			
-		}else if(AppManager.getParkMode().Equals("Cars"))
+		}else if(AppManager.getParkMode().Equals(AppManager.Cars_Value))
 		{
 			
 			if(AppManager.getCurrentLevel()==31)
@@ -232,7 +232,7 @@ public class SmoothFollow : MonoBehaviour {
 				cameraCurrentView=eCameraAngles.Normal;
 			}
 			
-		}else if(AppManager.getParkMode().Equals("Plaza"))
+		}else if(AppManager.getParkMode().Equals(AppManager.Plaza_Value))
 		{
 			cameraCurrentView=eCameraAngles.Normal;
 			setCameraView();
