@@ -169,7 +169,7 @@ public class Levels : MonoBehaviour {
         LTRect rect = new LTRect(x * w, y * h, 0.17f * w, 0.20f * h);
         bool locked;
 
-        if (PlayerPrefs.GetInt(AppManager.getParkMode() + "_" + AppManager.getCarTag(), 1) < (int)level)
+        if (PlayerPrefs.GetInt(AppManager.getParkMode() + "_" + AppManager.getCarTag(), 1) < level)
         {
             locked = true;
         }

@@ -614,8 +614,6 @@ public class PlayerCar_Script : MonoBehaviour
             CarWheelColliders[0].steerAngle = 8*xAxis;
             CarWheelColliders[1].steerAngle = 8*xAxis;
 
-            int count = Input.touchCount;
-
             // Trackers are cleaned before this frame's touches update them. Any tracker left not
             // dirty afterwards had no touch this frame and is ended.
             foreach (TouchTracker tracker in trackers)
@@ -1026,7 +1024,7 @@ public class PlayerCar_Script : MonoBehaviour
             if (seconds_left < 10)
             {
                 GUI.Box(TimeRect,
-                    minutes_left + ":0" + Mathf.RoundToInt((float) seconds_left).ToString(),
+                    minutes_left + ":0" + seconds_left,
                     mParkTimerStyle);
             }
             else
