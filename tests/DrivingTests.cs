@@ -2,7 +2,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 13-17: the countdown, driving, pause, crash and completion, with their dialogs.</summary>
+/// <summary>The countdown, driving, pause, crash and completion, with their dialogs.</summary>
 public class DrivingTests : PlayerTest
 {
     private string Countdown()

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 11, 12, 18 and 19: the level preview, Play and the camera, and the scenery.</summary>
+/// <summary>The level preview, Play and the camera, and the scenery.</summary>
 public class LevelSceneTests : PlayerTest
 {
     [Fact]

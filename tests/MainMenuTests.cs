@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1-7: the main menu.</summary>
+/// <summary>The main menu.</summary>
 public class MainMenuTests : PlayerTest
 {
     [Fact]

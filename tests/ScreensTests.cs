@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 8-10: the mode screen, the car choice and the level list.</summary>
+/// <summary>The mode screen, the car choice and the level list.</summary>
 public class ScreensTests : PlayerTest
 {
     [Fact]

@@ -2,7 +2,7 @@ using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 20-23: milestone achievements and leaderboards, and the ad's purchase handler.</summary>
+/// <summary>Milestone achievements and leaderboards, and the ad's purchase handler.</summary>
 public class ServicesTests : PlayerTest
 {
     private class Purchase : IInAppPurchaseResult
