@@ -892,7 +892,7 @@ public class PlayerCar_Script : MonoBehaviour
         GUI.EndGroup();
     }
 
-    void steringHandler()
+    void steeringHandler()
     {
         // Both branches set CurrentGear to 0. Only the texture shows whether parking or reverse is
         // active.
